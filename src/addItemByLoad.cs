@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class addItemByLoad : MonoBehaviour
+{
+    public string st1;
+
+    // Use this for initialization
+    void Start()
+    {
+        // Comma-separated item names; empty entries, as from ",," or a trailing comma, are
+        // skipped.
+        var a = st1.Split(',');
+        for (int i = 0; i < a.Length; i++)
+        {
+            if (a[i] != string.Empty)
+                uiManager.instance.initAddItem(a[i]);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

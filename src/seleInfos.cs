@@ -1,0 +1,150 @@
+using UnityEngine;
+using System.Collections;
+using System.Xml;
+using System.Collections.Generic;
+using UnityEngine.UI;
+/// <summary>
+/// Loads the "Sheet1" rows of Resources/Data/seleInfo into a static table and returns one row's
+/// text for the device language.
+/// </summary>
+public class seleInfos : MonoBehaviour
+{
+
+    public Text readData;
+    // Use this for initialization
+    void Start()
+    {
+		// The table is static, so only the first instance to start parses the file. Later
+		// instances and scenes reuse it.
+		if(langhuageDire.Count==0)
+        newRead();
+    }
+    /// <summary>
+    /// Keyed by row id as a string. Each id holds one single-entry dictionary per row, mapping that
+    /// row's country label to its cell texts.
+    /// </summary>
+    public static Dictionary<string, List<Dictionary<string, ArrayList>>> langhuageDire = new Dictionary<string, List<Dictionary<string, ArrayList>>>();
+    /// <summary>
+    /// Returns null when the id is missing or has no row for the current language. Any Chinese maps
+    /// to "中国", Japanese to "日本", and everything else to "USA".
+    /// </summary>
+    public static ArrayList getTalkList(int time)
+    {
+        string contury = "中国";
+
+        SystemLanguage type = Application.systemLanguage;
+        if (type == SystemLanguage.Chinese || type == SystemLanguage.ChineseSimplified || type == SystemLanguage.ChineseTraditional)
+        {
+            contury = "中国";
+        }
+        else if (type == SystemLanguage.Japanese)
+        {
+            contury = "日本";
+        }
+        else
+        {
+            contury = "USA";
+        }
+
+        if (!langhuageDire.ContainsKey(string.Empty + time))
+        {
+            print("当前EXCEl里没有该对话id，请添加time--"+time);
+            return null;
+        }
+        else
+        {
+            // Rows are searched in file order, so the first row with a matching label wins.
+            for (int i = 0; i < langhuageDire[time.ToString()].Count;i++)
+            {
+                foreach (KeyValuePair<string, ArrayList> kv in langhuageDire[time.ToString()][i])
+                {
+                    if (kv.Key == contury)
+                    {
+                        return kv.Value;
+                    }
+                }
+            }
+            print("当前EXCEl里没有该国家提示，请添加Contury--" + contury);
+            return null;
+        }
+    }
+
+
+    private void newRead()
+    {
+
+        XmlDocument xmldoc = new XmlDocument();
+        TextAsset xmlfile = Resources.Load("Data/seleInfo") as TextAsset;
+
+        xmldoc.LoadXml(xmlfile.text);
+        XmlNodeList list = null;
+        foreach (XmlNode xx in xmldoc.LastChild.ChildNodes)
+        {
+            if (xx.Attributes.Count > 0 && xx.Attributes[0].Value == "Sheet1")
+            {
+                list = xx.FirstChild.ChildNodes;
+            }
+        }
+        if (null != list)
+        {
+            int nu = 0;
+            foreach (XmlNode xx0 in list)
+            {
+
+                if (xx0.Name == "Row")
+                {
+                    nu++;
+                    // The first Row is the header and holds no data.
+                    if (nu == 1)
+                    {
+                        continue;
+                    }
+                    else if (null != xx0.ChildNodes[0] && null != xx0.ChildNodes[0].ChildNodes[0])
+                    {
+                        Dictionary<string, ArrayList> content = new Dictionary<string, ArrayList>();
+                        ArrayList tem = new ArrayList();
+                        string Contury = xx0.ChildNodes[0].ChildNodes[0].InnerText;
+                        string quesId = xx0.ChildNodes[1].ChildNodes[0].InnerText;
+                        // An empty id stops parsing altogether, so any rows after it are never
+                        // loaded.
+                        if (quesId == string.Empty)
+                        {
+                            return;
+                        }
+                        // Normalizes the id so it matches time.ToString() in getTalkList, e.g.
+                        // "007" becomes "7".
+                        quesId =  int.Parse(quesId).ToString();//去掉小数点@@@@@@@@@@@@
+
+                        // Cells from the third on are the texts. Empty cells have no child and are
+                        // skipped, which shifts later texts down one index.
+                        for (int ii = 2; ii < xx0.ChildNodes.Count; ii++)
+                        {
+                            if (null != xx0.ChildNodes[ii].ChildNodes[0])
+                            {
+                                tem.Add(xx0.ChildNodes[ii].ChildNodes[0].InnerText);
+
+                            }
+                        }
+                        List<Dictionary<string, ArrayList>> temList = new List<Dictionary<string, ArrayList>>();
+						content.Add(Contury, tem);
+                        temList.Add(content);
+                      
+                        // A repeated id throws ArgumentException. The row is then appended to that
+                        // id's list, which is how one id gets several languages.
+                        try
+                        {
+                            langhuageDire.Add(quesId, temList);
+                        }
+                        catch (System.ArgumentException e)
+                        {
+                            langhuageDire[quesId].Add(content);
+
+                        }
+                      
+                    }
+
+                }
+            }
+        }
+    }
+}
