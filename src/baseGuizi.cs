@@ -146,7 +146,7 @@ public class baseGuizi : MonoBehaviour
     void Click(Transform tr)
     {
         setLevelInGame();
-        if (tr == this.transform)
+        if (tr == this.transform || tr == transform.Find("bg"))
         {
             // The saved open state is cleared only once the shrink tween ends, in OnKill, so the
             // object is still shown while it shrinks.
@@ -704,9 +704,7 @@ public class baseGuizi : MonoBehaviour
         {
             if (CallObj != null && CallObj.GetComponent<scenePanel_common>() != null)
             {
-                // This passes Overed_Dont_Open_guizi to the panel, while the stored name is
-                // 需要隐藏的遮挡物.
-                CallObj.GetComponent<scenePanel_common>().changeDontOpenGuizi(Overed_Dont_Open_guizi);
+                CallObj.GetComponent<scenePanel_common>().changeDontOpenGuizi(需要隐藏的遮挡物);
                 GameInfoDataManager.GetInstance().addDontCanOpenName(需要隐藏的遮挡物, sceneInGame, LevelInGame);
             }
             else
