@@ -17,12 +17,12 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds;
             List<Behaviour> list = GameObject.all.SelectMany(g => g.components).OfType<Behaviour>().ToList();
-            foreach (Behaviour b in list.Where(b => b.isLive && !b.started))
+            foreach (Behaviour b in list.Where(b => b.live && !b.started))
             {
                 b.started = true;
                 b.Call("Start");
             }
-            foreach (Behaviour b in list.Where(b => b.isLive && b.started)) b.Call("Update");
+            foreach (Behaviour b in list.Where(b => b.live && b.started)) b.Call("Update");
         }
 
         public static void RunSeconds(float seconds, float frame = 0.02f)
@@ -34,14 +34,14 @@ namespace UnityEngine
         public static void Click(GameObject target)
         {
             if (!target.activeInHierarchy) return;
-            foreach (Behaviour b in target.components.OfType<Behaviour>().Where(b => b.isLive && b is IPointerClickHandler).ToArray())
+            foreach (Behaviour b in target.components.OfType<Behaviour>().Where(b => b.live && b is IPointerClickHandler).ToArray())
                 Component.Invoke(Component.FindMethod(typeof(IPointerClickHandler), "OnPointerClick", 1), b, new object[] { new PointerEventData() });
         }
 
         /// <summary>Releases the mouse over the object.</summary>
         public static void MouseUp(GameObject target)
         {
-            foreach (Behaviour b in target.components.OfType<Behaviour>().Where(b => b.isLive).ToArray()) b.Call("OnMouseUp");
+            foreach (Behaviour b in target.components.OfType<Behaviour>().Where(b => b.live).ToArray()) b.Call("OnMouseUp");
         }
 
         /// <summary>Destroys every object and clears PlayerPrefs, as a new player starting.</summary>
@@ -60,7 +60,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) { Console.WriteLine(message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
@@ -72,7 +71,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
     }
 
     public struct Color
@@ -96,11 +94,8 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value; }
         public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
-        public static float GetFloat(string key, float defaultValue = 0) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public class TextAsset : Object
@@ -163,7 +158,6 @@ namespace UnityEngine.UI
     public class Text : MonoBehaviour
     {
         public string text;
-        public Color color = new Color(1, 1, 1, 1);
     }
 }
 

@@ -144,19 +144,18 @@ namespace UnityEngine
     public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
-        Transform parentTransform;
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
 
         internal Transform() { }
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get; private set; }
         public int childCount { get { return children.Count; } }
 
         public void SetParent(Transform p)
         {
-            if (parentTransform != null) parentTransform.children.Remove(this);
-            parentTransform = p;
+            if (parent != null) parent.children.Remove(this);
+            parent = p;
             if (p != null) p.children.Add(this);
             gameObject.Refresh();
         }
@@ -178,12 +177,8 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
-        bool awoken, live;
-        internal bool started;
-
-        public bool enabled { get { return isEnabled; } set { isEnabled = value; Refresh(); } }
-        internal bool isLive { get { return live; } }
+        bool awoken;
+        internal bool live, started;
 
         internal void Refresh()
         {
@@ -193,7 +188,7 @@ namespace UnityEngine
                 awoken = true;
                 Call("Awake");
             }
-            bool on = isEnabled && gameObject.activeInHierarchy;
+            bool on = gameObject.activeInHierarchy;
             if (on && !live)
             {
                 live = true;
