@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
@@ -34,8 +35,9 @@ namespace UnityEngine
         public static void Click(GameObject target)
         {
             if (!target.activeInHierarchy) return;
+            MethodInfo onClick = typeof(IPointerClickHandler).GetMethod("OnPointerClick");
             foreach (Behaviour b in target.components.OfType<Behaviour>().Where(b => b.live && b is IPointerClickHandler).ToArray())
-                Component.Invoke(Component.FindMethod(typeof(IPointerClickHandler), "OnPointerClick", 1), b, new object[] { new PointerEventData() });
+                Component.Invoke(onClick, b, new object[] { new PointerEventData() });
         }
 
         /// <summary>Releases the mouse over the object.</summary>
