@@ -53,9 +53,9 @@ public class GetItem_op : baseGuizi
         if (GetItemName2 != string.Empty)
             item2.gameObject.SetActive(
                 !GameInfoDataManager.GetInstance().GetGetItemState(GetItemName2, LevelInGame));
-        // Runs after the saved-state lookup, so the first item is picked up at once on open even
-        // if it was taken before.
-        if (AotoGetItem1)
+        // Runs after the saved-state lookup, so the first item is picked up at once on open unless
+        // it was taken before.
+        if (AotoGetItem1 && item1.gameObject.activeSelf)
         {
             Click(item1);
         }
@@ -70,7 +70,7 @@ public class GetItem_op : baseGuizi
     {
         // Timers and tween callbacks can fire after this object is destroyed; Unity's null check
         // stops use of a dead component.
-        if (transform == null)
+        if (this == null)
             return;
         if (完成后是否隐藏自己)
             timerManager.GetInstance().addTimer(1f, callbc, gameObject);

@@ -65,9 +65,7 @@ public class canOpen_closeGuiziRoot : baseGuizi {
     {
         if (tr == close_btn)
         {
-            // Guarded by saveOpenInfoKey but writes saveRootInfo, so the state is saved only when
-            // both keys are set.
-            if (saveOpenInfoKey != string.Empty)
+            if (saveRootInfo != string.Empty)
             {
                 GameInfoDataManager.GetInstance().ChangeOPState(saveRootInfo, false, 10000);
             }
@@ -92,7 +90,7 @@ public class canOpen_closeGuiziRoot : baseGuizi {
         }
         else if (tr == open_btn)
         {
-            if (saveOpenInfoKey != string.Empty)
+            if (saveRootInfo != string.Empty)
             {
                 GameInfoDataManager.GetInstance().ChangeOPState(saveRootInfo, true, 10000);
             }

@@ -104,7 +104,8 @@ public class seleInfos : MonoBehaviour
                         Dictionary<string, ArrayList> content = new Dictionary<string, ArrayList>();
                         ArrayList tem = new ArrayList();
                         string Contury = xx0.ChildNodes[0].ChildNodes[0].InnerText;
-                        string quesId = xx0.ChildNodes[1].ChildNodes[0].InnerText;
+                        string quesId = null != xx0.ChildNodes[1] && null != xx0.ChildNodes[1].ChildNodes[0]
+                            ? xx0.ChildNodes[1].ChildNodes[0].InnerText : string.Empty;
                         // An empty id stops parsing altogether, so any rows after it are never
                         // loaded.
                         if (quesId == string.Empty)

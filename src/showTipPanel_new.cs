@@ -53,15 +53,22 @@ public class showTipPanel_new : MonoBehaviour {
 		this.talkID = talkID;
 		talkinfo = GameTIshi.getInfo (talkID);
 		talkText.text = talkinfo;
-		// The zero-length fade sets alpha to 1 at once, in case an earlier fade-out left it lower.
+		// A running fade-out is stopped, and the zero-length fade sets alpha to 1 at once, in case
+		// an earlier fade-out left it lower.
+		talkImage.DOKill ();
 		talkImage.DOFade (1, 0);
 		talkImage.DOFade (1, 0.5f);
 		timeID=timerManager.GetInstance().addTimer (showTime, over);
 	}
 	private void over(int id,object obj)
 	{
-		// The callback runs after DestroyImmediate, so it must not rely on this object.
+		// The callback runs after DestroyImmediate, so it must not rely on this object. A tip shown
+		// during the fade-out has replaced this timer's tip, which then ends without destroying it.
 		talkImage.DOFade (0, 1f).OnKill (() => {
+			if (timeID != id)
+			{
+				return;
+			}
 			timeID=0;
 			DestroyImmediate(this.gameObject);
             if (callB != null)

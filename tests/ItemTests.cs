@@ -60,6 +60,15 @@ public class ItemTests : SceneTest
         Assert.Equal(new[] { "coin", "key" }, Bar());
         lockStep.OtherCheck();
         Assert.Equal(new[] { "coin", "key" }, Bar());
+
+        // Opened again with auto-pick, the key already taken is not given again.
+        NewScene();
+        drawer = Drawer<GetItem_op>();
+        drawer.itemCount = 1;
+        drawer.GetItemName1 = "key";
+        drawer.AotoGetItem1 = true;
+        Load();
+        Assert.Empty(Bar());
     }
 
     [Fact]

@@ -40,7 +40,7 @@ public class TextAndShareTests : SceneTest
     {
         showTipPanel_new tip = Tip<showTipPanel_new>();
         Load();
-        int first = 0, second = 0, third = 0;
+        int first = 0, second = 0, third = 0, fourth = 0;
         tip.showTalk(1, 1, delegate () { first++; });
         EngineStandIn.RunSeconds(0.5f);
         tip.showTalk(2, 1, delegate () { second++; });
@@ -49,9 +49,16 @@ public class TextAndShareTests : SceneTest
         tip.showTalk(2, 1, delegate () { third++; });
         EngineStandIn.RunSeconds(0.7f);
         Assert.Equal(1, TipAlpha(tip), 3);
-        EngineStandIn.RunSeconds(1.5f);
+        // Tip 2 is fading out when tip 3 replaces it; the fade-out must not end tip 3.
+        EngineStandIn.RunSeconds(0.5f);
+        tip.showTalk(3, 1, delegate () { fourth++; });
+        EngineStandIn.RunSeconds(0.9f);
+        Assert.True(tip);
+        Assert.Equal(1, TipAlpha(tip), 3);
+        Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { first, second, third, fourth });
+        EngineStandIn.RunSeconds(1.6f);
         Assert.False(tip);
-        Assert.Equal(new[] { 1, 1, 0 }, new[] { first, second, third });
+        Assert.Equal(new[] { 1, 1, 0, 1 }, new[] { first, second, third, fourth });
     }
 
     [Fact]

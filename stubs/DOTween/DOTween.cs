@@ -13,7 +13,7 @@ namespace DG.Tweening
 
     public class Tweener
     {
-        readonly UnityEngine.Object target;
+        internal readonly UnityEngine.Object target;
         readonly float duration;
         readonly Action<float> apply;
         float elapsed;
@@ -43,8 +43,13 @@ namespace DG.Tweening
                 apply(Eased(t));
                 if (t < 1) return false;
             }
-            if (onKill != null) onKill();
+            Kill();
             return true;
+        }
+
+        internal void Kill()
+        {
+            if (onKill != null) onKill();
         }
 
         float Eased(float t)
@@ -70,15 +75,34 @@ namespace DG.Tweening
             driver.tweens.Add(tween);
         }
 
+        internal static int Kill(UnityEngine.Object target)
+        {
+            if (!driver) return 0;
+            List<Tweener> killed = driver.tweens.FindAll(t => t.target == target);
+            foreach (Tweener t in killed)
+            {
+                driver.tweens.Remove(t);
+                t.Kill();
+            }
+            return killed.Count;
+        }
+
         void Update()
         {
+            // A tween killed by an earlier one's callback in this frame is no longer in the list.
             foreach (Tweener t in tweens.ToArray())
-                if (t.Step(Time.deltaTime)) tweens.Remove(t);
+                if (tweens.Contains(t) && t.Step(Time.deltaTime)) tweens.Remove(t);
         }
     }
 
     public static class ShortcutExtensions
     {
+        /// <summary>Kills the target's tweens, each running its OnKill.</summary>
+        public static int DOKill(this Component target)
+        {
+            return TweenDriver.Kill(target);
+        }
+
         public static Tweener DOScale(this Transform target, float endValue, float duration)
         {
             return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
