@@ -9,17 +9,15 @@ namespace GoogleMobileAds.Common
     // @seealso GoogleMobileAds.Api.AdLoader
     public interface IAdLoaderClient
     {
-        // ---[ Framework API ]---
-
-        // Framework API: Subscribe to this event to be notified when the AdLoader has failed to
+        // Subscribe to this event to be notified when the AdLoader has failed to
         // load a native ad.
         event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-        // Framework API: Subscribe to this event to be notified when the AdLoader has loaded a
+        // Subscribe to this event to be notified when the AdLoader has loaded a
         // custom native template ad.
         event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
 
-        // Framework API: Send a native ad load request to the specified AdLoader.
+        // Send a native ad load request to the specified AdLoader.
         void LoadAd(AdRequest request);
     }
 }

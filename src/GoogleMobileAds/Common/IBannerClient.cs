@@ -9,35 +9,33 @@ namespace GoogleMobileAds.Common
     // @see GoogleMobileAds.Api.BannerView
     public interface IBannerClient
     {
-        // ---[ Framework API ]---
-
-        // Framework API: Subscribe to this event to be notified when an ad has been loaded
+        // Subscribe to this event to be notified when an ad has been loaded
         // into the current instance.
         event EventHandler<EventArgs> OnAdLoaded;
 
-        // Framework API: Subscribe to this event to be notified when the BannerView has failed to
+        // Subscribe to this event to be notified when the BannerView has failed to
         // load an ad.
         event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-        // Framework API: Subscribe to this event to be notified when the banner view will launch a
+        // Subscribe to this event to be notified when the banner view will launch a
         // fullscreen overlay.
         event EventHandler<EventArgs> OnAdOpening;
 
-        // Framework API: Subscribe to this event to be notified when the fullscreen overlay will be
+        // Subscribe to this event to be notified when the fullscreen overlay will be
         // destroyed.
         event EventHandler<EventArgs> OnAdClosed;
 
-        // Framework API: Subscribe to this event to be notified when the banner will leave the application.
+        // Subscribe to this event to be notified when the banner will leave the application.
         event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        // Framework API: Creates a BannerView and sets up references using GetInstanceFrom<BannerView,
+        // Creates a BannerView and sets up references using GetInstanceFrom<BannerView,
         // IBannerClient>().
         void CreateBannerView(
             string adUnitId,
             AdSize adSize,
             AdPosition position);
 
-        // Framework API: Creates a BannerView and sets up references using GetInstanceFrom<BannerView,
+        // Creates a BannerView and sets up references using GetInstanceFrom<BannerView,
         // IBannerClient>().
         void CreateBannerView(
             string adUnitId,
@@ -45,18 +43,18 @@ namespace GoogleMobileAds.Common
             int x,
             int y);
 
-        // Framework API: Loads a banner ad into the invoking BannerView the using the specified ad
+        // Loads a banner ad into the invoking BannerView the using the specified ad
         // request.
         void LoadAd(AdRequest request);
 
-        // Framework API: Shows the invoking banner view. If the banner was loaded, this method will
+        // Shows the invoking banner view. If the banner was loaded, this method will
         // bring it to the front.
         void ShowBannerView();
 
-        // Framework API: Hides the invoking banner view from the screen.
+        // Hides the invoking banner view from the screen.
         void HideBannerView();
 
-        // Framework API: Explicitly destroys the BannerView and associated native resources.
+        // Explicitly destroys the BannerView and associated native resources.
         void DestroyBannerView();
     }
 }

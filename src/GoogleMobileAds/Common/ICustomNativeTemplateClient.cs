@@ -10,30 +10,28 @@ namespace GoogleMobileAds.Common
     // A developer can extend custom native ad functionality by implementing this interface.
     public interface ICustomNativeTemplateClient
     {
-        // ---[ SDK Exposed API ]---
-
-        // SDK Exposed API: Retrieves the ID of the custom native template ad.
+        // Retrieves the ID of the custom native template ad.
         string GetTemplateId();
 
-        // SDK Exposed API: Returns image data as a byte array for the specified asset key.
+        // Returns image data as a byte array for the specified asset key.
         byte[] GetImageByteArray(string key);
 
-        // SDK Exposed API: Retrieves a list of the available asset names.
+        // Retrieves a list of the available asset names.
         List<string> GetAvailableAssetNames();
 
-        // SDK Exposed API: Retrieves value as a string for the specified asset key.
+        // Retrieves value as a string for the specified asset key.
         // This can be used with asset keys that would usually return
         // text values. If the asset being specified returns an object with a
         // |toString| method, this will return the value returned by
         // |toString|.
         string GetText(string key);
 
-        // SDK Exposed API: Notifies the custom native ad that a click has occurred on a text,
+        // Notifies the custom native ad that a click has occurred on a text,
         // video, or image asset. It's necessary to call RecordImpression() between this call and
         // a custom native ad being received.
         void PerformClick(string assetName);
 
-        // SDK Exposed API: Let the SDK know that the custom native ad is being displayed on
+        // Let the SDK know that the custom native ad is being displayed on
         // the screen.
         void RecordImpression();
     }

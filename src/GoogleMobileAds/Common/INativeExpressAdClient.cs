@@ -11,36 +11,34 @@ namespace GoogleMobileAds.Common
     // @seealso GoogleMobileAds.Api.NativeExpressAdView
     public interface INativeExpressAdClient
     {
-        // ---[ Framework API ]---
-
-        // Framework API: Subscribe to this event to be notified when an ad has been loaded
+        // Subscribe to this event to be notified when an ad has been loaded
         // into the current instance.
         event EventHandler<EventArgs> OnAdLoaded;
 
-        // Framework API: Subscribe to this event to be notified when the NativeExpressAdView
+        // Subscribe to this event to be notified when the NativeExpressAdView
         // has failed to load an ad.
         event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-        // Framework API: Subscribe to this event to be notified when the native express ad will
+        // Subscribe to this event to be notified when the native express ad will
         // launch a fullscreen overlay.
         event EventHandler<EventArgs> OnAdOpening;
 
-        // Framework API: Subscribe to this event to be notified when the fullscreen overlay will be
+        // Subscribe to this event to be notified when the fullscreen overlay will be
         // destroyed.
         event EventHandler<EventArgs> OnAdClosed;
 
-        // Framework API: Subscribe to this event to be notified when the native express ad will
+        // Subscribe to this event to be notified when the native express ad will
         // leave the application.
         event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        // Framework API: Creates a NativeExpressAdView and sets up references using
+        // Creates a NativeExpressAdView and sets up references using
         // GetInstanceFrom<NativeExpressAdView, INativeExpressAdViewClient>().
         void CreateNativeExpressAdView(
             string adUnitId,
             AdSize adSize,
             AdPosition position);
 
-        // Framework API: Creates a NativeExpressAdView and sets up references using
+        // Creates a NativeExpressAdView and sets up references using
         // GetInstanceFrom<NativeExpressAdView, INativeExpressAdViewClient>().
         void CreateNativeExpressAdView(
             string adUnitId,
@@ -48,18 +46,18 @@ namespace GoogleMobileAds.Common
             int x,
             int y);
 
-        // Framework API: Loads a native express ad into the invoking NativeExpressAdView the using
+        // Loads a native express ad into the invoking NativeExpressAdView the using
         // the specified ad request.
         void LoadAd(AdRequest request);
 
-        // Framework API: Shows the invoking native express ad view. If the ad was loaded, this
+        // Shows the invoking native express ad view. If the ad was loaded, this
         // method will bring it to the front.
         void ShowNativeExpressAdView();
 
-        // Framework API: Hides the invoking native express ad view from the screen.
+        // Hides the invoking native express ad view from the screen.
         void HideNativeExpressAdView();
 
-        // Framework API: Explicitly destroys the banner view and associated native resources.
+        // Explicitly destroys the banner view and associated native resources.
         void DestroyNativeExpressAdView();
     }
 }
