@@ -133,10 +133,10 @@ public class GetItem_op : baseGuizi
         {
             //秦腔布
             //场景3/物体/秦腔布 
-            var a = CallObj.transform.Find(itemPathInscene + itemName);
-            if (a != null)
+            var itemInScene = CallObj.transform.Find(itemPathInscene + itemName);
+            if (itemInScene != null)
             {
-                a.gameObject.SetActive(false);
+                itemInScene.gameObject.SetActive(false);
             }
             else
             {

@@ -8,8 +8,8 @@ public class OpenHeidOBJ : baseGuizi
     {
         // Reads the saved flag each time the object is enabled; a missing key counts as 0 and
         // hides openItem.
-        var a = PlayerPrefs.GetInt("valueKey" + theKey, 0);
-        if (a == 0)
+        var savedValue = PlayerPrefs.GetInt("valueKey" + theKey, 0);
+        if (savedValue == 0)
         {
             openItem.gameObject.SetActive(false);
 

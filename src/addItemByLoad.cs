@@ -9,11 +9,11 @@ public class addItemByLoad : MonoBehaviour
     {
         // Comma-separated item names; empty entries, as from ",," or a trailing comma, are
         // skipped.
-        var a = st1.Split(',');
-        for (int i = 0; i < a.Length; i++)
+        var itemNames = st1.Split(',');
+        for (int i = 0; i < itemNames.Length; i++)
         {
-            if (a[i] != string.Empty)
-                uiManager.instance.initAddItem(a[i]);
+            if (itemNames[i] != string.Empty)
+                uiManager.instance.initAddItem(itemNames[i]);
         }
     }
 

@@ -327,48 +327,48 @@ public class baseGuizi : MonoBehaviour
         }
         // The key joins scene and index with no separator, e.g. level 2, scene 1, index 12 gives
         // "L2_OverGuiZi112", the same key as scene 11, index 2.
-        object obJ1 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l1 + "_OverGuiZi" + s1 + o1, "int");
-        object obJ2 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l2 + "_OverGuiZi" + s2 + o2, "int");
-        object obJ3 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l3 + "_OverGuiZi" + s3 + o3, "int");
-        object obJ4 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l4 + "_OverGuiZi" + s4 + o4, "int");
-        bool isblOver1 = false;
-        bool isblOver2 = false;
-        bool isblOver3 = false;
-        bool isblOver4 = false;
+        object saved1 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l1 + "_OverGuiZi" + s1 + o1, "int");
+        object saved2 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l2 + "_OverGuiZi" + s2 + o2, "int");
+        object saved3 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l3 + "_OverGuiZi" + s3 + o3, "int");
+        object saved4 = GameInfoDataManager.GetInstance().GetDataByKey("L" + l4 + "_OverGuiZi" + s4 + o4, "int");
+        bool isOver1 = false;
+        bool isOver2 = false;
+        bool isOver3 = false;
+        bool isOver4 = false;
        
-        if(obJ1==null||(int)obJ1==0)
+        if(saved1==null||(int)saved1==0)
         {
-            isblOver1 = false;
+            isOver1 = false;
         }
         else
         {
-            isblOver1 = true;
+            isOver1 = true;
         }
-        if (obJ2 == null || (int)obJ2 == 0)
+        if (saved2 == null || (int)saved2 == 0)
         {
-            isblOver2 = false;
+            isOver2 = false;
         }
         else
         {
-            isblOver2 = true;
+            isOver2 = true;
         }
-        if (obJ3 == null || (int)obJ3 == 0)
+        if (saved3 == null || (int)saved3 == 0)
         {
-            isblOver3 = false;
+            isOver3 = false;
         }
         else
         {
-            isblOver3 = true;
+            isOver3 = true;
         }
-        if (obJ4 == null || (int)obJ4 == 0)
+        if (saved4 == null || (int)saved4 == 0)
         {
-            isblOver4 = false;
+            isOver4 = false;
         }
         else
         {
-            isblOver4 = true;
+            isOver4 = true;
         }
-        if (isblOver1 && isblOver2 && isblOver3 && isblOver4)
+        if (isOver1 && isOver2 && isOver3 && isOver4)
         {
             return true;
         }
@@ -387,8 +387,8 @@ public class baseGuizi : MonoBehaviour
         
         if (checkTrans1 != string.Empty)
         {
-            Transform tr1 = PanelManager.GetInstance().GetPanel(checkTrans1);
-            isOver1 = getbool(tr1, checkbool1);
+            Transform panel = PanelManager.GetInstance().GetPanel(checkTrans1);
+            isOver1 = getbool(panel, checkbool1);
         }
         else
         {
@@ -396,8 +396,8 @@ public class baseGuizi : MonoBehaviour
         }
         if (checkTrans2 != string.Empty)
         {
-            Transform tr1 = PanelManager.GetInstance().GetPanel(checkTrans2);
-            isOver2 = getbool(tr1, checkbool2);
+            Transform panel = PanelManager.GetInstance().GetPanel(checkTrans2);
+            isOver2 = getbool(panel, checkbool2);
         }
         else
         {
@@ -405,8 +405,8 @@ public class baseGuizi : MonoBehaviour
         }
         if (checkTrans3 != string.Empty)
         {
-            Transform tr1 = PanelManager.GetInstance().GetPanel(checkTrans3);
-            isOver3 = getbool(tr1, checkbool3);
+            Transform panel = PanelManager.GetInstance().GetPanel(checkTrans3);
+            isOver3 = getbool(panel, checkbool3);
         }
         else
         {
@@ -414,8 +414,8 @@ public class baseGuizi : MonoBehaviour
         }
         if (checkTrans4 != string.Empty)
         {
-            Transform tr1 = PanelManager.GetInstance().GetPanel(checkTrans4);
-            isOver4 = getbool(tr1, checkbool4);
+            Transform panel = PanelManager.GetInstance().GetPanel(checkTrans4);
+            isOver4 = getbool(panel, checkbool4);
         }
         else
         {
@@ -515,8 +515,8 @@ public class baseGuizi : MonoBehaviour
         setLevelInGame();
         if(overChangeValue_inOtherScene!=string.Empty)
         {
-            string[] ss = overChangeValue_inOtherScene.Split(',');
-            GameInfoDataManager.GetInstance().SaveDataByKey("L" + int.Parse(ss[0]) +"_OverGuiZi"+ int.Parse(ss[1])+ int.Parse(ss[2]), 1, "int");
+            string[] parts = overChangeValue_inOtherScene.Split(',');
+            GameInfoDataManager.GetInstance().SaveDataByKey("L" + int.Parse(parts[0]) +"_OverGuiZi"+ int.Parse(parts[1])+ int.Parse(parts[2]), 1, "int");
         }
 
         if (完成后要打开的OBJ != null)
@@ -714,21 +714,21 @@ public class baseGuizi : MonoBehaviour
         }
         if(Overed_Dont_Open_guizi_string!=string.Empty)
         {
-            string[] dsc= Overed_Dont_Open_guizi_string.Split('|');//name~sceneIndex~levelIndex
-            for (int i = 0; i < dsc.Length; i++)
+            string[] entries= Overed_Dont_Open_guizi_string.Split('|');//name~sceneIndex~levelIndex
+            for (int i = 0; i < entries.Length; i++)
             {
-                string[] ddd = dsc[i].Split('~');
-                GameInfoDataManager.GetInstance().addDontCanOpenName(ddd[0], int.Parse(ddd[1]), int.Parse(ddd[2]));
+                string[] parts = entries[i].Split('~');
+                GameInfoDataManager.GetInstance().addDontCanOpenName(parts[0], int.Parse(parts[1]), int.Parse(parts[2]));
             }
         }
 
         if (Overed_Open_guizi_string != string.Empty)
         {
-            string[] dsc = Overed_Open_guizi_string.Split('|');//name~sceneIndex~levelIndex
-            for (int i = 0; i < dsc.Length; i++)
+            string[] entries = Overed_Open_guizi_string.Split('|');//name~sceneIndex~levelIndex
+            for (int i = 0; i < entries.Length; i++)
             {
-                string[] ddd = dsc[i].Split('~');
-                GameInfoDataManager.GetInstance().addCanOpenName(ddd[0], int.Parse(ddd[1]), int.Parse(ddd[2]));
+                string[] parts = entries[i].Split('~');
+                GameInfoDataManager.GetInstance().addCanOpenName(parts[0], int.Parse(parts[1]), int.Parse(parts[2]));
             }
         }
        
@@ -802,21 +802,21 @@ public class baseGuizi : MonoBehaviour
         {
             return;
         }
-        Transform onBtnTr = (Transform)obj;
+        Transform stepTr = (Transform)obj;
        
-        guiziContl gc = onBtnTr.parent.GetComponent<guiziContl>();
+        guiziContl gc = stepTr.parent.GetComponent<guiziContl>();
         if(gc!=null)
         {
-            Transform bgTr = onBtnTr.parent.Find("return");
-            gc.Click(bgTr);
+            Transform returnTr = stepTr.parent.Find("return");
+            gc.Click(returnTr);
         }
         else
         {
-            Event_guiziContl gc2 = onBtnTr.parent.parent.GetComponent<Event_guiziContl>();
+            Event_guiziContl gc2 = stepTr.parent.parent.GetComponent<Event_guiziContl>();
             if (gc2 != null)
             { 
-                Transform bgTr = onBtnTr.parent.parent.Find("return");
-                gc2.Click(bgTr);
+                Transform returnTr = stepTr.parent.parent.Find("return");
+                gc2.Click(returnTr);
             }
         }
         

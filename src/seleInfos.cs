@@ -78,34 +78,34 @@ public class seleInfos : MonoBehaviour
 
         xmldoc.LoadXml(xmlfile.text);
         XmlNodeList list = null;
-        foreach (XmlNode xx in xmldoc.LastChild.ChildNodes)
+        foreach (XmlNode worksheet in xmldoc.LastChild.ChildNodes)
         {
-            if (xx.Attributes.Count > 0 && xx.Attributes[0].Value == "Sheet1")
+            if (worksheet.Attributes.Count > 0 && worksheet.Attributes[0].Value == "Sheet1")
             {
-                list = xx.FirstChild.ChildNodes;
+                list = worksheet.FirstChild.ChildNodes;
             }
         }
         if (null != list)
         {
-            int nu = 0;
-            foreach (XmlNode xx0 in list)
+            int rowCount = 0;
+            foreach (XmlNode row in list)
             {
 
-                if (xx0.Name == "Row")
+                if (row.Name == "Row")
                 {
-                    nu++;
+                    rowCount++;
                     // The first Row is the header and holds no data.
-                    if (nu == 1)
+                    if (rowCount == 1)
                     {
                         continue;
                     }
-                    else if (null != xx0.ChildNodes[0] && null != xx0.ChildNodes[0].ChildNodes[0])
+                    else if (null != row.ChildNodes[0] && null != row.ChildNodes[0].ChildNodes[0])
                     {
                         Dictionary<string, ArrayList> content = new Dictionary<string, ArrayList>();
-                        ArrayList tem = new ArrayList();
-                        string Contury = xx0.ChildNodes[0].ChildNodes[0].InnerText;
-                        string quesId = null != xx0.ChildNodes[1] && null != xx0.ChildNodes[1].ChildNodes[0]
-                            ? xx0.ChildNodes[1].ChildNodes[0].InnerText : string.Empty;
+                        ArrayList texts = new ArrayList();
+                        string Contury = row.ChildNodes[0].ChildNodes[0].InnerText;
+                        string quesId = null != row.ChildNodes[1] && null != row.ChildNodes[1].ChildNodes[0]
+                            ? row.ChildNodes[1].ChildNodes[0].InnerText : string.Empty;
                         // An empty id stops parsing altogether, so any rows after it are never
                         // loaded.
                         if (quesId == string.Empty)
@@ -118,23 +118,23 @@ public class seleInfos : MonoBehaviour
 
                         // Cells from the third on are the texts. Empty cells have no child and are
                         // skipped, which shifts later texts down one index.
-                        for (int ii = 2; ii < xx0.ChildNodes.Count; ii++)
+                        for (int ii = 2; ii < row.ChildNodes.Count; ii++)
                         {
-                            if (null != xx0.ChildNodes[ii].ChildNodes[0])
+                            if (null != row.ChildNodes[ii].ChildNodes[0])
                             {
-                                tem.Add(xx0.ChildNodes[ii].ChildNodes[0].InnerText);
+                                texts.Add(row.ChildNodes[ii].ChildNodes[0].InnerText);
 
                             }
                         }
-                        List<Dictionary<string, ArrayList>> temList = new List<Dictionary<string, ArrayList>>();
-						content.Add(Contury, tem);
-                        temList.Add(content);
+                        List<Dictionary<string, ArrayList>> idRows = new List<Dictionary<string, ArrayList>>();
+						content.Add(Contury, texts);
+                        idRows.Add(content);
                       
                         // A repeated id throws ArgumentException. The row is then appended to that
                         // id's list, which is how one id gets several languages.
                         try
                         {
-                            langhuageDire.Add(quesId, temList);
+                            langhuageDire.Add(quesId, idRows);
                         }
                         catch (System.ArgumentException e)
                         {

@@ -77,34 +77,34 @@ public class talkInfos : MonoBehaviour
 
         xmldoc.LoadXml(xmlfile.text);
         XmlNodeList list = null;
-        foreach (XmlNode xx in xmldoc.LastChild.ChildNodes)
+        foreach (XmlNode worksheet in xmldoc.LastChild.ChildNodes)
         {
-            if (xx.Attributes.Count > 0 && xx.Attributes[0].Value == "Sheet1")
+            if (worksheet.Attributes.Count > 0 && worksheet.Attributes[0].Value == "Sheet1")
             {
-                list = xx.FirstChild.ChildNodes;
+                list = worksheet.FirstChild.ChildNodes;
             }
         }
         if (null != list)
         {
-            int nu = 0;
-            foreach (XmlNode xx0 in list)
+            int rowCount = 0;
+            foreach (XmlNode row in list)
             {
 
-                if (xx0.Name == "Row")
+                if (row.Name == "Row")
                 {
-                    nu++;
-                    if (nu == 1)
+                    rowCount++;
+                    if (rowCount == 1)
                     {
                         // The first Row is the header.
                         continue;
                     }
-                    else if (null != xx0.ChildNodes[0] && null != xx0.ChildNodes[0].ChildNodes[0])
+                    else if (null != row.ChildNodes[0] && null != row.ChildNodes[0].ChildNodes[0])
                     {
                         Dictionary<string, ArrayList> content = new Dictionary<string, ArrayList>();
-                        ArrayList tem = new ArrayList();
-                        string Contury = xx0.ChildNodes[0].ChildNodes[0].InnerText;
-                        string quesId = null != xx0.ChildNodes[1] && null != xx0.ChildNodes[1].ChildNodes[0]
-                            ? xx0.ChildNodes[1].ChildNodes[0].InnerText : string.Empty;
+                        ArrayList texts = new ArrayList();
+                        string Contury = row.ChildNodes[0].ChildNodes[0].InnerText;
+                        string quesId = null != row.ChildNodes[1] && null != row.ChildNodes[1].ChildNodes[0]
+                            ? row.ChildNodes[1].ChildNodes[0].InnerText : string.Empty;
                         // An empty id stops parsing entirely, and every later row is dropped.
                         if (quesId == string.Empty)
                         {
@@ -113,22 +113,22 @@ public class talkInfos : MonoBehaviour
 
                         // Ids are kept exactly as written. A lookup by time.ToString() therefore
                         // matches only ids written as plain integers, e.g. "7" but not "07".
-                        for (int ii = 2; ii < xx0.ChildNodes.Count; ii++)
+                        for (int ii = 2; ii < row.ChildNodes.Count; ii++)
                         {
-                            if (null != xx0.ChildNodes[ii].ChildNodes[0])
+                            if (null != row.ChildNodes[ii].ChildNodes[0])
                             {
-                                tem.Add(xx0.ChildNodes[ii].ChildNodes[0].InnerText);
+                                texts.Add(row.ChildNodes[ii].ChildNodes[0].InnerText);
 
                             }
                         }
-                        List<Dictionary<string, ArrayList>> temList = new List<Dictionary<string, ArrayList>>();
-                        content.Add(Contury, tem);
-                        temList.Add(content);
+                        List<Dictionary<string, ArrayList>> idRows = new List<Dictionary<string, ArrayList>>();
+                        content.Add(Contury, texts);
+                        idRows.Add(content);
                         // A repeated id throws ArgumentException. The row is then added to that
                         // id's list, giving one id several languages.
                         try
                         {
-                            langhuageDire.Add(quesId, temList);
+                            langhuageDire.Add(quesId, idRows);
 
                         }
                         catch (System.ArgumentException e)
