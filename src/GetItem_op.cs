@@ -150,7 +150,7 @@ public class GetItem_op : baseGuizi
             // The panel closes only once every visible slot is empty; with a slide, heid runs when
             // the return tween is killed or completes.
             if (move)
-                transform.Find("move/1").DOLocalMove(new Vector3(0, 0, 0), 0.5f, false)
+                transform.Find("move/1").DOLocalMove(Vector3.zero, 0.5f, false)
                     .OnKill(heid);
             else
                 timerManager.GetInstance().addTimer(0.5f, doHeid);

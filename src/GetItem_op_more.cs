@@ -131,7 +131,7 @@ public class GetItem_op_more : baseGuizi
         if (!item1.gameObject.activeSelf && !item2.gameObject.activeSelf && !item3.gameObject.activeSelf)
         {
             if (move)
-                transform.Find("move/1").DOLocalMove(new Vector3(0, 0, 0), 0.5f, false)
+                transform.Find("move/1").DOLocalMove(Vector3.zero, 0.5f, false)
                     .OnKill(heid);
             else
                 timerManager.GetInstance().addTimer(0.5f, doHeid);

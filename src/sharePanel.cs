@@ -25,7 +25,7 @@ public class sharePanel : MonoBehaviour {
 	void Start () {
         instance = this;
 
-        this.transform.Find("root").DOScale(new Vector3(1, 1, 1), 0.4f).SetEase(Ease.OutBack);
+        this.transform.Find("root").DOScale(Vector3.one, 0.4f).SetEase(Ease.OutBack);
         NewEventInterface.AddOnEvent(close, Click, "onClick");
         NewEventInterface.AddOnEvent(wechat, Click, "onClick");
         NewEventInterface.AddOnEvent(WeChatMoments, Click, "onClick");
@@ -62,7 +62,7 @@ public class sharePanel : MonoBehaviour {
     {
         // DOTween kills a finished tween by default, so the panel is destroyed once the shrink
         // ends.
-        this.transform.Find("root").DOScale(new Vector3(0, 0, 0), 0.4f).SetEase(Ease.InBack).OnKill(()=> { Destroy(gameObject); });
+        this.transform.Find("root").DOScale(Vector3.zero, 0.4f).SetEase(Ease.InBack).OnKill(()=> { Destroy(gameObject); });
     }
     public void Click(Transform tr)
     {
