@@ -77,7 +77,7 @@ public class GetItem_op : baseGuizi
         if (完成后要打开的OBJ != null)
         {
             //完成后打开物体
-            完成后要打开的OBJ.gameObject.SetActive(true);
+            完成后要打开的OBJ.SetActive(true);
         }
         OtherCheck();
     }

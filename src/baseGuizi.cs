@@ -117,12 +117,12 @@ public class baseGuizi : MonoBehaviour
         GetOBJ();
         if (isCanClose)
         {
-            NewEventInterface.AddOnEvent(this.transform, new NewEventInterface.callBC(Click), "onClick");
+            NewEventInterface.AddOnEvent(this.transform, Click, "onClick");
             Transform bg = transform.Find("bg");
             // A child named "bg" also closes the panel, so clicks on either area dismiss it.
             if (bg)
             {
-                NewEventInterface.AddOnEvent(bg, new NewEventInterface.callBC(Click), "onClick");
+                NewEventInterface.AddOnEvent(bg, Click, "onClick");
             }
         }
     }
@@ -521,7 +521,7 @@ public class baseGuizi : MonoBehaviour
 
         if (完成后要打开的OBJ != null)
         {
-            完成后要打开的OBJ.gameObject.SetActive(true);
+            完成后要打开的OBJ.SetActive(true);
             string gName = string.Empty;
             string opkey = string.Empty;
             // A target that is itself a baseGuizi also gets its pop-in, sound and saved open
@@ -564,7 +564,7 @@ public class baseGuizi : MonoBehaviour
         }
         if(完成后要打开的OBJ2!=null)
         {
-            完成后要打开的OBJ2.gameObject.SetActive(true);
+            完成后要打开的OBJ2.SetActive(true);
             string gName = string.Empty;
             string opkey = string.Empty;
             if (完成后要打开的OBJ2.GetComponent<baseGuizi>() != null)
@@ -612,7 +612,7 @@ public class baseGuizi : MonoBehaviour
             {
                 GameInfoDataManager.GetInstance().ChangeOPState(opkey, false, LevelInGame);
             }
-            完成后要关闭的OBJ.gameObject.SetActive(false);
+            完成后要关闭的OBJ.SetActive(false);
         }
         if (完成后要关闭的OBJ2 != null)
         {
@@ -625,7 +625,7 @@ public class baseGuizi : MonoBehaviour
             {
                 GameInfoDataManager.GetInstance().ChangeOPState(opkey, false, LevelInGame);
             }
-            完成后要关闭的OBJ2.gameObject.SetActive(false);
+            完成后要关闭的OBJ2.SetActive(false);
         }
         if (CallObjName != string.Empty)
         {

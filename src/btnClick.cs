@@ -7,7 +7,7 @@ public class btnClick : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        NewEventInterface.AddOnEvent(this.transform, new NewEventInterface.callBC(click), "onClick");
+        NewEventInterface.AddOnEvent(this.transform, click, "onClick");
 	}
 
     void click( Transform tr)

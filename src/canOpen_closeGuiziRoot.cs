@@ -20,8 +20,8 @@ public class canOpen_closeGuiziRoot : baseGuizi {
         close_btn = transform.Find("close_btn");
         open_btn = transform.Find("open_btn");
         root = transform.Find("root");
-        NewEventInterface.AddOnEvent(close_btn, new NewEventInterface.callBC(Click), "onClick");
-        NewEventInterface.AddOnEvent(open_btn, new NewEventInterface.callBC(Click), "onClick");
+        NewEventInterface.AddOnEvent(close_btn, Click, "onClick");
+        NewEventInterface.AddOnEvent(open_btn, Click, "onClick");
 
         // Defaults to open when nothing has been saved yet.
         bool isOpen = GameInfoDataManager.GetInstance().GetOPState(saveRootInfo, true, 10000);

@@ -136,7 +136,7 @@ public class seleInfos : MonoBehaviour
                         {
                             langhuageDire.Add(quesId, idRows);
                         }
-                        catch (System.ArgumentException e)
+                        catch (System.ArgumentException)
                         {
                             langhuageDire[quesId].Add(content);
 

@@ -19,7 +19,7 @@ public class sharePanel : MonoBehaviour {
 	public Transform sina;
 	public Transform Twitter;
 	public Transform Facebook;
-    public cn.sharesdk.unity3d.ShareSDK ssdk;
+    public ShareSDK ssdk;
     private bool canGetGold;
     // Use this for initialization
 	void Start () {
@@ -35,7 +35,7 @@ public class sharePanel : MonoBehaviour {
 
         // Needs a scene object named "shareGameOBJ" with a ShareSDK component. Assigning replaces
         // any earlier handler, so results go to this panel while it exists.
-        ssdk=GameObject.Find("shareGameOBJ").gameObject.GetComponent<cn.sharesdk.unity3d.ShareSDK>();
+        ssdk=GameObject.Find("shareGameOBJ").GetComponent<ShareSDK>();
          ssdk.shareHandler = OnShareResultHandler;
 
         // The first child of each network button marks an unclaimed reward and is shown only while
@@ -104,7 +104,7 @@ public class sharePanel : MonoBehaviour {
         content.SetShareType(4);
         ssdk.ShareContent(pt, content);
     }
-    private void OnShareResultHandler(int reqID, ResponseState state, PlatformType type, System.Collections.Hashtable result)
+    private void OnShareResultHandler(int reqID, ResponseState state, PlatformType type, Hashtable result)
     {
         if (state == ResponseState.Success)
         {

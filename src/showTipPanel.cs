@@ -26,8 +26,8 @@ public class showTipPanel : MonoBehaviour {
 		}
 		instance = this;
 		talk=this.transform.Find ("info");
-		talkImage=(this.transform.Find("info")).gameObject.GetComponent<Image>();
-		talkText=(this.transform.Find("info/Text")).gameObject.GetComponent<Text>();
+		talkImage=talk.GetComponent<Image>();
+		talkText=this.transform.Find("info/Text").GetComponent<Text>();
 	}
 	public void showTalk(int talkID)
 	{

@@ -25,8 +25,8 @@ public class showTipPanel_new : MonoBehaviour {
 		}
 		instance = this;
 		talk=this.transform.Find ("info");
-		talkImage=(this.transform.Find("info")).gameObject.GetComponent<Image>();
-		talkText=(this.transform.Find("info/Text")).gameObject.GetComponent<Text>();
+		talkImage=talk.GetComponent<Image>();
+		talkText=this.transform.Find("info/Text").GetComponent<Text>();
 	}
 	/// <summary>
 	/// showTime is the timer length before fading out. cb runs once when this tip ends or is

@@ -131,7 +131,7 @@ public class talkInfos : MonoBehaviour
                             langhuageDire.Add(quesId, idRows);
 
                         }
-                        catch (System.ArgumentException e)
+                        catch (System.ArgumentException)
                         {
                             langhuageDire[quesId].Add(content);
                         }
